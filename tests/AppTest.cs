@@ -73,7 +73,7 @@ namespace ZalraRa.Tests
 
 		protected static void Raise( Control control, string method, EventArgs args )
 		{
-			typeof( Control ).GetMethod( method, Private ).Invoke( control, new object[] { args } );
+			control.GetType().GetMethod( method, Private ).Invoke( control, new object[] { args } );
 		}
 
 		protected static void WaitFor( Func<bool> done )
