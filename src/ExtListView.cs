@@ -17,6 +17,7 @@ namespace ZalraRa
 
 		//----------------------------------------------------------------
 		// ソート対象カラムのヘッダに並び順のマークを付け、他のカラムから外す
+		// (幅はヘッダに合わせる)
 		//----------------------------------------------------------------
 		public void SetSortMark( int column, Order order )
 		{
@@ -30,6 +31,7 @@ namespace ZalraRa
 					text += ( order == Order.Asc ) ? MarkAsc : MarkDesc;
 				}
 				header.Text = text;
+				this.AutoResizeColumn( i, ColumnHeaderAutoResizeStyle.HeaderSize );
 			}
 		}
 	}

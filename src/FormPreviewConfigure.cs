@@ -98,7 +98,7 @@ namespace ZalraRa
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "FormPreviewConfigure";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "現在の配信設定の確認";
 			this.Load += new System.EventHandler(this.FormPreviewConfigure_Load);
 			this.ResumeLayout(false);

@@ -38,6 +38,7 @@ namespace ZalraRa
 			progressBar.Maximum = total;
 			progressBar.Value = value;
 			this.Refresh();
+			label_Message.Refresh();
 		}
 
 		//------------

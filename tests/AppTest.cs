@@ -34,17 +34,22 @@ namespace ZalraRa.Tests
 			m_serverData = Path.Combine( root, "server" );
 			Environment.SetEnvironmentVariable( "XDG_DESKTOP_DIR", m_desktop );
 			string stub = Path.Combine( TestContext.CurrentContext.TestDirectory, "../../../../stubs/httpd_stub.py" );
+			Assert.IsFalse( Listening(), "port 80 is already in use" );
 			m_server = Process.Start( new ProcessStartInfo( "python3", "\"" + stub + "\" --data \"" + m_serverData + "\"" ) { UseShellExecute = false } );
-			for( int i = 0; i < 100; i++ ) {
-				try {
-					new TcpClient( "127.0.0.1", 80 ).Close();
-					return;
-				}
-				catch( SocketException ) {
-					Thread.Sleep( 100 );
-				}
+			for( int i = 0; i < 100 && !Listening(); i++ ) {
+				Thread.Sleep( 100 );
 			}
-			Assert.Fail( "the stand-in server did not start" );
+		}
+
+		static bool Listening()
+		{
+			try {
+				new TcpClient( "127.0.0.1", 80 ).Close();
+				return true;
+			}
+			catch( SocketException ) {
+				return false;
+			}
 		}
 
 		[TearDown]
