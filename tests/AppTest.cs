@@ -39,6 +39,7 @@ namespace ZalraRa.Tests
 			for( int i = 0; i < 100 && !Listening(); i++ ) {
 				Thread.Sleep( 100 );
 			}
+			Assert.IsFalse( m_server.HasExited, "the stand-in server did not start" );
 		}
 
 		static bool Listening()
