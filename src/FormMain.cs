@@ -204,6 +204,7 @@ namespace ZalraRa
 		private void button_UploadInitTool_Click(object sender, System.EventArgs e)
 		{
 			FormProgress formProgress = null;
+			FileStream	fileStream = null;
 
 			try {
 				//-------------------------------
@@ -252,10 +253,10 @@ namespace ZalraRa
 				formdataTemplate =
 					"--" + boundary + "\r\n" +
 					"Content-Disposition: form-data; name=\"user\"\r\n\r\n" +
-					"1234\r\n" +
+					System.Configuration.ConfigurationManager.AppSettings["UploadUser"] + "\r\n" +
 					"--" + boundary + "\r\n" +
 					"Content-Disposition: form-data; name=\"pass\"\r\n\r\n" +
-					"1234\r\n" +
+					System.Configuration.ConfigurationManager.AppSettings["UploadPass"] + "\r\n" +
 					"--" + boundary + "\r\n" +
 					"Content-Disposition: form-data; name=\"exe_file\"; filename=\"" + fileNameOnly + "\"\r\n" +
 					"Content-Type: application/octet-stream\r\n" +
@@ -273,7 +274,7 @@ namespace ZalraRa
 				byte[] endBoundaryBytes = enc.GetBytes(formdataTemplate);
 
 				// make a request data
-				FileStream	fileStream = new FileStream( fileName, FileMode.Open, FileAccess.Read );
+				fileStream = new FileStream( fileName, FileMode.Open, FileAccess.Read );
                 // This must equal exactly the bytes written: the header block, then the raw file,
                 // then the closing delimiter. It has to be set before GetRequestStream is called.
                 webReq.ContentLength = startBoundaryBytes.Length + endBoundaryBytes.Length + fileStream.Length;
@@ -341,6 +342,11 @@ namespace ZalraRa
 				// 進捗ダイアログが表示されていればそれを取り下げ
 				if( formProgress != null ) {
 					formProgress.EndDialog();
+				}
+
+				// 開いたままのアップロードファイルを閉じる
+				if( fileStream != null ) {
+					fileStream.Close();
 				}
 
 				// This uses the same one-second delay as the success path, so the error box also
@@ -847,7 +853,7 @@ namespace ZalraRa
 				webClient.Dispose();
 
 				// 数値の文字列
-				System.Text.RegularExpressions.Regex regExpUnusedChars = new System.Text.RegularExpressions.Regex( @"[0-9]+" );
+				System.Text.RegularExpressions.Regex regExpUnusedChars = new System.Text.RegularExpressions.Regex( @"^[0-9]+\z" );
 
 				//-------------
 				// 数値なら表示に設定
@@ -858,8 +864,8 @@ namespace ZalraRa
 					m_bPrepareMaxSession = true;
 					comboBox_MaxSessions.Text = strResult;
 					m_bPrepareMaxSession = false;
-					// Only this return skips the failure box. Network errors and a reply with no
-					// digit both fall through to it.
+					// Only this return skips the failure box. Network errors and a reply that is not
+					// all digits both fall through to it.
 					return;
 				}
 			}

@@ -7,6 +7,7 @@ in Shift_JIS, computing every reply from the state kept in the data folder:
                    (append lines to it to simulate reports)
   session_count    the maximum session count
   upload/          the distributed file, stored under its own name
+  account          if present, the user and password lines an upload must send
 Usage: python3 stubs/httpd_stub.py --data DIR   (port 80 needs root)
 """
 import argparse, datetime, os, re, shutil, socket, threading, urllib.parse
@@ -68,8 +69,11 @@ class Handler(BaseHTTPRequestHandler):
 		boundary = self.headers.get_param("boundary")
 		if not boundary:
 			return "Error: no boundary"
-		for part in body.split(b"--" + boundary.encode())[1:-1]:
-			head, _, content = part.partition(b"\r\n\r\n")
+		parts = [part.partition(b"\r\n\r\n") for part in body.split(b"--" + boundary.encode())[1:-1]]
+		sent = b"".join(content[:-2] + b"\n" for head, _, content in parts if re.search(rb'name="(user|pass)"$', head))
+		if os.path.exists(self.path_of("account")) and sent != open(self.path_of("account"), "rb").read():
+			return "Error: wrong user or password"
+		for head, _, content in parts:
 			name = re.search(rb'filename="([^"]*)"', head)
 			if b'name="exe_file"' in head and name and name.group(1):
 				shutil.rmtree(self.path_of("upload"))

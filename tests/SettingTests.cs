@@ -22,6 +22,7 @@ namespace ZalraRa.Tests
 			new Random( 1 ).NextBytes( exe );
 			File.WriteAllBytes( Path.Combine( m_desktop, "InitTool.exe" ), exe );
 			File.WriteAllBytes( Path.Combine( m_desktop, "初期化ツール.exe" ), exe.Take( 10 ).ToArray() );
+			File.WriteAllText( ServerFile( "account" ), "admin\nsecret\n" );	// as tests/App.config sets it
 			int progressOpen = -1;
 			byte[] first = null;
 			Run( form => {
