@@ -1,4 +1,4 @@
-// The window: load, help texts, second start, dragging and ending (issue: the program builds, starts and its window opens)
+// The window: load, help texts, second start, dragging and ending
 using System;
 using System.Collections.Generic;
 using System.Drawing;
