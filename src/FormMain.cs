@@ -853,12 +853,12 @@ namespace ZalraRa
 				webClient.Dispose();
 
 				// 数値の文字列
-				System.Text.RegularExpressions.Regex regExpUnusedChars = new System.Text.RegularExpressions.Regex( @"^[0-9]+\z" );
+				System.Text.RegularExpressions.Regex regExpNumber = new System.Text.RegularExpressions.Regex( @"^[0-9]+\z" );
 
 				//-------------
 				// 数値なら表示に設定
 				//-------------
-				if( regExpUnusedChars.IsMatch( strResult )) {
+				if( regExpNumber.IsMatch( strResult )) {
 					// The flag must be set before the Text assignment and cleared after it,
 					// because the assignment raises SelectedIndexChanged synchronously.
 					m_bPrepareMaxSession = true;
