@@ -249,8 +249,7 @@ namespace ZalraRa
 				webReq.Method = "POST";
 				webReq.ContentType = "multipart/form-data; boundary=" + boundary;
 
-				string formdataTemplate = "";
-				formdataTemplate =
+				string formdataTemplate =
 					"--" + boundary + "\r\n" +
 					"Content-Disposition: form-data; name=\"user\"\r\n\r\n" +
 					System.Configuration.ConfigurationManager.AppSettings["UploadUser"] + "\r\n" +
